@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class Accelerometer : MonoBehaviour {
+
+	// Update is called once per frame
+	void Update () {
+		float x = Input.acceleration.x;
+		float y = -Input.acceleration.z;
+		float z = Input.acceleration.y;
+		// World y gets device y at one fifth strength; world z gets negated device z.
+		Vector3 dir = new Vector3(x, z/5, y);
+		gameObject.rigidbody.AddForce(dir * 500);		
+	}
+}
