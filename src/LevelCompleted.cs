@@ -127,9 +127,9 @@ public class LevelCompleted : MonoBehaviour {
 					//Give 200$ award as bonus
 					PlayerPrefs.SetFloat("Balance" , PlayerPrefs.GetFloat("Balance" , 30) + 200);
 					
+					sg.savegame();
 					// Lets the next level's KeysForSpecialBox use its own default requirement.
 					PlayerPrefs.DeleteKey("KeysRequired");
-					sg.savegame();
 					
 					Application.LoadLevel(CurrentLevel+1);
 					

@@ -40,6 +40,7 @@ public class MainMenu : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		Time.timeScale = 1;
 		currentMenu = "mainmenu";
 		ng = false;
 		Shown = false;

@@ -102,8 +102,7 @@ public class PauseMenu : MonoBehaviour {
 		if(GUILayout.Button("Main Menu"))
 		{
 			SaveGame();
-			// The menu is loaded with timeScale still 0, because Update here does not run again to
-			// reset it.
+			// The menu is loaded with timeScale still 0; the main menu resets it when it starts.
 			Application.LoadLevel("mainmenu");
 		}
 	

@@ -195,6 +195,13 @@ public class GameTests
 	}
 
 	[Fact]
+	public void Level2ReachedFromLevel1NeedsItsOwnFiveKeys()
+	{
+		FinishLevel1();
+		Assert.True(Shows("[Needed: 5]"));
+	}
+
+	[Fact]
 	public void PauseStopsTimeAndMainMenuSaves()
 	{
 		PlayFromMenu();
@@ -223,6 +230,19 @@ public class GameTests
 		Assert.Equal(120f, PlayerPrefs.GetFloat("Balance", -1));
 		Assert.Equal(1, PlayerPrefs.GetInt("KeysCollected", -1));
 		Assert.Equal(0, PlayerPrefs.GetInt("Shotgun", -1));
+	}
+
+	[Fact]
+	public void MenuJetsPassAfterPausingToTheMenu()
+	{
+		PlayFromMenu("click Play!", "key escape", "click Main Menu", "click No");
+		bool passed = false;
+		for (int second = 0; second < 20; second++)
+		{
+			Do("wait 1");
+			passed |= Exists("Jet(Clone)");
+		}
+		Assert.True(passed);
 	}
 
 	[Fact]
