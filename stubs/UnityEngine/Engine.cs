@@ -37,7 +37,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		internal static System.Random generator = new System.Random(1);
+		internal static System.Random generator;
 
 		/// <summary>max is excluded.</summary>
 		public static int Range(int min, int max)
