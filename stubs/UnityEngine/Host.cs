@@ -136,23 +136,23 @@ namespace UnityEngine
 					component.gameObject.components.Remove(component);
 				}
 				else
-					foreach (GameObject g in scene.Where(g => Under(g, (GameObject)o)).ToList())
-					{
-						scene.Remove(g);
-						g.components.ForEach(c => c.destroyed = true);
-					}
+					scene.Where(g => Under(g, (GameObject)o)).ToList().ForEach(Remove);
 			}
 			doomed.Clear();
 			if (loading != null)
 			{
 				Application.loadedLevel = loading.Value;
 				loading = null;
-				foreach (GameObject g in scene)
-					g.components.ForEach(c => c.destroyed = true);
-				scene.Clear();
+				scene.ToList().ForEach(Remove);
 				routines.Clear();
 				builder(levels[Application.loadedLevel]);
 			}
+		}
+
+		static void Remove(GameObject g)
+		{
+			scene.Remove(g);
+			g.components.ForEach(c => c.destroyed = true);
 		}
 
 		static bool Under(GameObject g, GameObject ancestor)
