@@ -62,8 +62,8 @@ public class LevelCompleted : MonoBehaviour {
 			}
 			
 			// Counts OnGUI calls, not seconds, so the time before the panel appears depends on how
-			// often OnGUI runs.
-			delay++;
+			// often OnGUI runs; it stops counting once past the delay.
+			if(delay <= 250) delay++;
 			if(delay > 250)
 			{
 				// Freezes gameplay once the delay passes; the loaded level is expected to reset

@@ -135,50 +135,50 @@ public class MainMenu : MonoBehaviour {
 			GUILayout.EndVertical();
 			return;
 		} else {
-			// Plain if checks, not else-if, so a page that changes currentMenu can let a second
-			// page draw in the same pass.
+			// One page a pass: a page that changes currentMenu is followed by the new page on the
+			// next pass, so GUILayout meets the same controls it laid out.
 			if(currentMenu == "mainmenu")
 			{
 				//Make Main Menu
 				Mainmenu();
 			}
-			if(currentMenu == "loadingmenu")
+			else if(currentMenu == "loadingmenu")
 			{
 				//It's a Loading Menu
 				LoadingMenu();
 			}
 			
-			if(currentMenu == "newgame")
+			else if(currentMenu == "newgame")
 			{
 				//It's a New Game Menu
 				NewGame();
 			}
 			
-			if(currentMenu == "settings")
+			else if(currentMenu == "settings")
 			{
 				//Its a setting menu
 				Settings();
 			}
 			
-			if(currentMenu == "score")
+			else if(currentMenu == "score")
 			{
 				//Its a score menu
 				Score();
 			}
 			
-			if(currentMenu == "adjLeftJoyStick")
+			else if(currentMenu == "adjLeftJoyStick")
 			{
 				//Its a left joystick menu
 				AdjustLeftJoyStick();
 			}
 			
-			if(currentMenu == "adjRightJoyStick")
+			else if(currentMenu == "adjRightJoyStick")
 			{
 				//Its a right joystick menu
 				AdjustRightJoyStick();
 			}
 			
-			if(currentMenu == "about")
+			else if(currentMenu == "about")
 			{
 				//Its an about menu
 				About();

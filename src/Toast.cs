@@ -7,6 +7,7 @@ public class Toast {
     public static void showText(string message, int duration) {		
 		// Creating the Java object shows the notice; it only works on Android.
 		AndroidJavaObject v0 = new AndroidJavaObject("admob.admob", new object[] { message, duration });
+		v0.Dispose();
 
         return;
     }

@@ -329,7 +329,8 @@ public class GameTests
 	{
 		PlayFromMenu("click Play!");
 		Assert.True(Shows("Look above (at sky)"));
-		Do("wait 3");
+		// Play! loads the level on the frame after the click, so the hint's 3 s end one frame later.
+		Do("wait 3.02");
 		Assert.False(Shows("Look above (at sky)"));
 		Assert.True(Exists("LevelInfo"));
 		Do("wait 17");

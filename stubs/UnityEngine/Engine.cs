@@ -127,11 +127,16 @@ namespace UnityEngine
 	}
 
 	/// <summary>The Android side: prints the Java class it would create and what it is given.</summary>
-	public class AndroidJavaObject
+	public class AndroidJavaObject : System.IDisposable
 	{
 		public AndroidJavaObject(string className, params object[] args)
 		{
 			Host.Print("[android] " + className + "(" + string.Join(", ", args) + ")");
+		}
+
+		/// <summary>Releases the Java side's reference; nothing is held here.</summary>
+		public void Dispose()
+		{
 		}
 	}
 }
