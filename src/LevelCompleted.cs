@@ -90,12 +90,10 @@ public class LevelCompleted : MonoBehaviour {
 			}
 			
 			//Dispaly text
-			if(true){			
-				GUI.Label(new Rect(Screen.width / 4 + 10,
-		                   Screen.height / 4 + 2 * Screen.height / 10 + 5,
-		                   Screen.width / 2 - 20,
-		                   Screen.height / 10), textToDisplay);
-			}
+			GUI.Label(new Rect(Screen.width / 4 + 10,
+	                   Screen.height / 4 + 2 * Screen.height / 10 + 5,
+	                   Screen.width / 2 - 20,
+	                   Screen.height / 10), textToDisplay);
 
 			//Button to go to the next level or back to menu
 			if(DrawGUIButton(1 , ButtonText))
@@ -133,8 +131,6 @@ public class LevelCompleted : MonoBehaviour {
 					
 					Application.LoadLevel(CurrentLevel+1);
 					
-					string deb = "Level {0}";
-					deb = string.Format(deb , (CurrentLevel+1));
 					GoogleAnalytics.instance.LogEvent("PlayerStats" , "Player Reached Next Level" , string.Empty, 0);
 				}
 			}
