@@ -12,11 +12,8 @@ public class SprintTouchGesture : MonoBehaviour {
 	{
 		if (Input.touchCount > 0)
 		{
-			Touch curTouch;
-			foreach (Touch touch in Input.touches)
+			foreach (Touch curTouch in Input.touches)
 			{
-				curTouch = touch;
-				
 				if (JoyStickTexture.HitTest (curTouch.position))
 				{
 					// Counts taps that start on the joystick; any drag resets, so two clean taps

@@ -50,11 +50,10 @@ public class StartExploding : MonoBehaviour {
 			// first instantiate all of the needed explosions and change the StartExplode_ prefabs
 			// the we will just activa the started explosion for this script
 			
-			int expLosionPoints = NumberOfExplosionPoints;
 			// Each round allocates fresh explosions per point; earlier ones stay in the scene.
-			Exps = new GameObject[expLosionPoints];
+			Exps = new GameObject[NumberOfExplosionPoints];
 			
-			for(int i=0; i < expLosionPoints;i++)
+			for(int i=0; i < NumberOfExplosionPoints;i++)
 			{
 				// Points are found by name "ExplosionPoint_1" upward, so a missing name leaves a
 				// null entry here.
