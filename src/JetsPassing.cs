@@ -6,7 +6,7 @@ public class JetsPassing : MonoBehaviour {
 	public JetScript JetScript;
 
 	private float TimeElapsed;
-	private bool Temp = false;
+	private bool JetIsPassing = false;
 	private float JetPassByCycle=5f;
 	
 	public float JetPassByCycleMin=30f;
@@ -23,11 +23,11 @@ public class JetsPassing : MonoBehaviour {
 		TimeElapsed += Time.deltaTime;
 		
 		// Hides the jet once its pass has ended and resets both flags.
-		if (Temp==true &&JetScript.FinishedPlayingAnimation ==true)
+		if (JetIsPassing==true &&JetScript.FinishedPlayingAnimation ==true)
 		{  
 			  Jet.SetActive(false);
 			  JetScript.FinishedPlayingAnimation=false;
-			  Temp=false;
+			  JetIsPassing=false;
 		}
 		
 		// The first pass comes after 5 s.
@@ -35,7 +35,7 @@ public class JetsPassing : MonoBehaviour {
 		{
 			Jet.SetActive(true);
 			JetScript.PlayAnimation();
-			Temp = true;
+			JetIsPassing = true;
 			TimeElapsed -=  JetPassByCycle;
 			// The next gap is any float from min to max, 30–120 s by default.
 			JetPassByCycle = Random.Range(JetPassByCycleMin,JetPassByCycleMax);
