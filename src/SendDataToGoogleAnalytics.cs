@@ -4,7 +4,7 @@ public class SendDataToGoogleAnalytics : MonoBehaviour {
 
     private AdmobMIRETRA banner;
 
-	private string t = "{0} - Playing";
+	private string screenTitle = "{0} - Playing";
 
 
 	public void Start () 
@@ -12,16 +12,16 @@ public class SendDataToGoogleAnalytics : MonoBehaviour {
 	    banner = FindObjectOfType(typeof(AdmobMIRETRA)) as AdmobMIRETRA;
 		if (Application.loadedLevelName == "mainmenu") 
 		{
-			t = "Main Menu";
+			screenTitle = "Main Menu";
 			banner.showBanner();
 		}
 		
 		// The menu title has no placeholder, so Format leaves it unchanged; other scenes become
 		// "name - Playing".
-		t = string.Format (t, Application.loadedLevelName);
+		screenTitle = string.Format (screenTitle, Application.loadedLevelName);
 
 
-		GoogleAnalytics.instance.LogScreen (t);
+		GoogleAnalytics.instance.LogScreen (screenTitle);
 
 		// This object exists only to report once per scene load.
 		Destroy(gameObject);
