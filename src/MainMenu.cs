@@ -342,7 +342,7 @@ public class MainMenu : MonoBehaviour {
 		GUILayout.Space(20);
 		GUILayout.Label("Look Sensitivity");
 		// Slider range is 0.1 to 1; the value is saved only when Back is pressed.
-		Looksensitivity = GUILayout.HorizontalSlider((Looksensitivity) , 0.1f , 1f,
+		Looksensitivity = GUILayout.HorizontalSlider(Looksensitivity , 0.1f , 1f,
 			LowResolution ? GUILayout.Width(190) : GUILayout.Width(220));
 		GUILayout.EndHorizontal();	
 		
