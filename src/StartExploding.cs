@@ -23,9 +23,7 @@ public class StartExploding : MonoBehaviour {
 		ExplosionPoints = new GameObject[NumberOfExplosionPoints];
 		for(int i=0; i < NumberOfExplosionPoints;i++)
 		{
-			string expStr = "ExplosionPoint_";
-			string intStr = (i+1).ToString();
-			expStr = expStr + intStr;
+			string expStr = "ExplosionPoint_" + (i+1).ToString();
 			ExplosionPoints[i] = GameObject.Find(expStr);
 		}
 	}
